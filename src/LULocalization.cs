@@ -1,0 +1,21 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Xml.Linq;
+
+public static class LULocalization
+{
+	// Resources/Localization.txt holds each text in the first language, with its others as children.
+	public static string Get(string key)
+	{
+		return XElement.Load(AppContext.BaseDirectory + "Resources/Localization.txt").Element(key).LocalizedValue();
+	}
+
+	public static string LocalizedValue(this XElement element)
+	{
+		var local = element.Element(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
+		return local != null ? local.Value : string.Concat(element.Nodes().OfType<XText>().Select(t => t.Value)).Trim();
+	}
+
+	public static float GetYPosition(this XElement element) { return (float?)element.Attribute("y") ?? 0; }
+}

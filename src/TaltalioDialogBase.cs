@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TaltalioDialogBase : MonoBehaviour
+{
+	public void Close() { Destroy(gameObject); }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class TweenAlpha : TweenBase
+{
+	public float from, to;
+	private CanvasGroup group;
+
+	public static TweenAlpha Begin(GameObject go, float duration, float alpha, float delay)
+	{
+		var ta = go.GetComponent<TweenAlpha>() ?? go.AddComponent<TweenAlpha>();
+		ta.group = go.GetComponent<CanvasGroup>() ?? go.AddComponent<CanvasGroup>();
+		ta.from = ta.group.alpha;
+		ta.to = alpha;
+		ta.Play(duration, delay);
+		return ta;
+	}
+
+	protected override void Apply(float factor) { group.alpha = from + (to - from) * factor; }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+namespace uLUUI
+{
+	public static class uLUUIRoot
+	{
+		public static GameObject Root { get { return GameObject.Find("UIRoot"); } }
+	}
+
+	public static class uLUUITools
+	{
+		public static GameObject AddChild(GameObject parent, GameObject prefab)
+		{
+			var go = (GameObject)Object.Instantiate(prefab);
+			go.transform.SetParent(parent.transform);
+			return go;
+		}
+	}
+}
+
+public class TaltalioDialogShower
+{
+	public GameObject ShowDialog(GameObject prefab) { return uLUUI.uLUUITools.AddChild(uLUUI.uLUUIRoot.Root, prefab); }
+}
