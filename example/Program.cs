@@ -1,4 +1,4 @@
-// The start: builds a scene as its file would, then runs the commands from standard input.
+// The start: builds a scene as its file would, then runs commands from standard input.
 using System;
 using System.Globalization;
 using System.IO;
@@ -14,7 +14,7 @@ public static class Program
 		Command("load " + string.Join(" ", args));
 		string line;
 		while ((line = Console.ReadLine()) != null)
-			try { Command(line); } catch (Exception e) { Console.WriteLine(line + ": " + e.Message); }
+			Command(line);
 	}
 
 	public static void Command(string line)
@@ -36,12 +36,9 @@ public static class Program
 		if (g.destroyed)
 			return;
 		var text = g.GetComponent<Text>();
-		var group = g.GetComponent<CanvasGroup>();
-		var button = g.GetComponent<Button>();
-		Console.WriteLine(indent + g.name + " " + g.transform.position
-			+ (text != null ? " \"" + text.text + "\" alpha " + text.color.a : "")
-			+ (group != null ? " alpha " + group.alpha.ToString("0.##") : "")
-			+ (button != null && !button.interactable ? " locked" : "") + (g.active ? "" : " inactive"));
+		Console.WriteLine($"{indent}{g.name} {g.transform.position}" + (text != null ? $" \"{text.text}\" alpha {text.color.a}" : "")
+			+ (g.GetComponent<CanvasGroup>() is CanvasGroup group ? $" alpha {group.alpha:0.##}" : "")
+			+ (g.GetComponent<Button>()?.interactable == false ? " locked" : "") + (g.active ? "" : " inactive"));
 		g.transform.children.ForEach(c => Show(c.gameObject, indent + "  "));
 	}
 
@@ -52,11 +49,11 @@ public static class Program
 		if (scene == "Title")
 			Title(root);
 		else if (scene == "Credit")
-			Credit(Make("Credit", root), file);
+			Credit(root, file);
 		else if (scene == "Config")
 			Config(root);
 		else if (scene == "Tutorial")
-			Make("Tutorial", root).AddComponent<UAnalyticsCastomE_tu>();
+			root.AddComponent<UAnalyticsCastomE_tu>();
 		Host.Awake(root);
 	}
 
@@ -104,7 +101,6 @@ public static class Program
 		Host.Set(view, "space", 40f);
 		Host.Set(view, "staffItemPrefab", Host.Prefab(() => {
 			var item = new GameObject("StaffItem");
-			item.transform.localPosition = new Vector3(0, 20, 0);
 			var staff = item.AddComponent<StaffItem>();
 			Host.Set(staff, "role", Make("role", item).AddComponent<Text>());
 			Host.Set(staff, "staffName", Make("name", item).AddComponent<Text>());

@@ -5,7 +5,6 @@ using System.Xml.Linq;
 
 public static class LULocalization
 {
-	// Resources/Localization.txt holds each text in the first language, with its others as children.
 	public static string Get(string key)
 	{
 		return XElement.Load(AppContext.BaseDirectory + "Resources/Localization.txt").Element(key).LocalizedValue();
@@ -14,7 +13,7 @@ public static class LULocalization
 	public static string LocalizedValue(this XElement element)
 	{
 		var local = element.Element(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
-		return local != null ? local.Value : string.Concat(element.Nodes().OfType<XText>().Select(t => t.Value)).Trim();
+		return local != null ? local.Value : element.Nodes().OfType<XText>().First().Value.Trim();
 	}
 
 	public static float GetYPosition(this XElement element) { return (float?)element.Attribute("y") ?? 0; }

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Xml.Linq;
 using UnityEngine;
 
@@ -14,23 +12,19 @@ namespace NovelData
 		private static ConfigCenter instance;
 		public static ConfigCenter Instance { get { return instance ?? (instance = new ConfigCenter()); } }
 
-		private string path = Path.Combine(Application.persistentDataPath, "config.xml");
-		private Dictionary<string, string> fields = new Dictionary<string, string>();
+		private string path = Application.persistentDataPath + "/config.xml";
+		private XElement fields;
 
-		private ConfigCenter()
-		{
-			if (File.Exists(path))
-				fields = XElement.Load(path).Elements().ToDictionary(e => e.Name.LocalName, e => e.Value);
-		}
+		private ConfigCenter() { fields = File.Exists(path) ? XElement.Load(path) : new XElement("config"); }
 
-		public string GetStringField(string key) { return fields.GetValueOrDefault(key, ""); }
-		public void SetStringField(string key, string value) { fields[key] = value; }
+		public string GetStringField(string key) { return (string)fields.Element(key) ?? ""; }
+		public void SetStringField(string key, string value) { fields.SetElementValue(key, value); }
 		public bool GetBoolField(string key) { return GetStringField(key) == "1"; }
 
 		public void SaveSettings()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
-			new XElement("config", fields.Select(f => new XElement(f.Key, f.Value))).Save(path);
+			fields.Save(path);
 		}
 	}
 
@@ -42,7 +36,7 @@ namespace NovelData
 		{
 			get
 			{
-				var path = Path.Combine(Application.persistentDataPath, "save.xml");
+				var path = Application.persistentDataPath + "/save.xml";
 				var left = File.Exists(path) ? ((DateTime)XElement.Load(path).Element("lastDailyBonus")).Date.AddDays(1) - DateTime.Now : TimeSpan.Zero;
 				return left > TimeSpan.Zero ? left : TimeSpan.Zero;
 			}

@@ -11,7 +11,9 @@ public class TweenAlpha : TweenBase
 		ta.group = go.GetComponent<CanvasGroup>() ?? go.AddComponent<CanvasGroup>();
 		ta.from = ta.group.alpha;
 		ta.to = alpha;
-		ta.Play(duration, delay);
+		ta.duration = duration;
+		ta.delay = delay;
+		ta.Play();
 		return ta;
 	}
 

@@ -7,13 +7,7 @@ public abstract class TweenBase : MonoBehaviour
 	public Action OnFinish;
 	private float factor, direction;
 
-	protected void Play(float duration, float delay)
-	{
-		this.duration = duration;
-		this.delay = delay;
-		factor = 0;
-		direction = 1;
-	}
+	protected void Play() { factor = 0; direction = 1; }
 
 	public void StartReverse() { direction = -1; }
 
@@ -25,8 +19,7 @@ public abstract class TweenBase : MonoBehaviour
 		if (factor == (direction > 0 ? 1 : 0))
 		{
 			direction = 0;
-			if (OnFinish != null)
-				OnFinish();
+			OnFinish?.Invoke();
 		}
 	}
 

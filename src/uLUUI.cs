@@ -16,9 +16,9 @@ namespace uLUUI
 			return go;
 		}
 	}
-}
 
-public class TaltalioDialogShower
-{
-	public GameObject ShowDialog(GameObject prefab) { return uLUUI.uLUUITools.AddChild(uLUUI.uLUUIRoot.Root, prefab); }
+	public class TaltalioDialogShower
+	{
+		public void ShowDialog(GameObject prefab) { uLUUITools.AddChild(uLUUIRoot.Root, prefab); }
+	}
 }

@@ -11,9 +11,7 @@ namespace uLUUI
 
 		public static uLUUIScreenFading Create(GameObject parent)
 		{
-			var go = uLUUITouchBlockScreen.Create(parent, Color.clear).gameObject;
-			go.name = "ScreenFading";
-			return go.AddComponent<uLUUIScreenFading>();
+			return uLUUITouchBlockScreen.Create(parent, Color.clear).gameObject.AddComponent<uLUUIScreenFading>();
 		}
 
 		public uLUUIScreenFading ScreenColor(Color color) { GetComponent<Image>().color = color; return this; }
@@ -35,7 +33,9 @@ namespace uLUUI
 			if (tween == null)
 				return;
 			GetComponent<CanvasGroup>().alpha = tween.to;
-			Destroy(tween.to == 0 ? (UnityEngine.Object)gameObject : tween);
+			Destroy(tween);
+			if (tween.to == 0)
+				Destroy(gameObject);
 			tween = null;
 			onFinish();
 		}

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine: only the members that the scripts call, and the host's
-// part (Host): the frame loop, prefabs, serialized fields.
+// A plain stand-in for the Unity engine: the members that the scripts call, and the host's part (Host).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,8 +30,25 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		internal bool started;
-		public void StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
+		public void StartCoroutine(IEnumerator routine) => gameObject.AddComponent<Coroutine>().Step(routine);
+	}
+
+	class Coroutine : MonoBehaviour
+	{
+		IEnumerator body;
+		float wait;
+
+		internal void Step(IEnumerator routine) { body = routine; Update(); }
+
+		void Update()
+		{
+			if ((wait -= Time.deltaTime) > 0.001f)
+				return;
+			if (body.MoveNext())
+				wait = (body.Current as WaitForSeconds)?.seconds ?? 0;
+			else
+				Destroy(this);
+		}
 	}
 
 	public class GameObject : Object
@@ -71,7 +87,7 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-		public override string ToString() { return $"({x:0.##}, {y:0.##}, {z:0.##})"; }
+		public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
 	}
 
 	public struct Color { public float a; public static readonly Color white = new Color { a = 1 }, clear = new Color(); }
@@ -98,8 +114,6 @@ namespace UnityEngine
 	{
 		internal const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		internal static List<GameObject> all = new List<GameObject>();
-		static List<Routine> routines = new List<Routine>();
-		class Routine { public MonoBehaviour owner; public IEnumerator body; public float wait; }
 
 		// A prefab stays out of the scene; Instantiate builds a copy by its recipe.
 		public static GameObject Prefab(Func<GameObject> recipe) { var prefab = recipe(); prefab.recipe = recipe; return prefab; }
@@ -110,55 +124,32 @@ namespace UnityEngine
 		internal static IEnumerable<GameObject> Tree(GameObject g) =>
 			g.destroyed || !g.active ? new GameObject[0] : g.transform.children.ToList().SelectMany(c => Tree(c.gameObject)).Prepend(g);
 
+		// Awake, then Start, once a scene or a prefab's copy is built.
 		public static GameObject Awake(GameObject root)
 		{
-			foreach (var m in root.GetComponentsInChildren<MonoBehaviour>())
+			var behaviours = root.GetComponentsInChildren<MonoBehaviour>();
+			foreach (var m in behaviours)
 				Call(m, "Awake");
+			foreach (var m in behaviours)
+				if (Call(m, "Start") is IEnumerator e)
+					m.StartCoroutine(e);
 			return root;
 		}
 
 		public static void Frames(int count)
 		{
 			for (var i = 0; i < count; i++)
-			{
-				Each(m => {
-					if (!m.started && (m.started = true) && Call(m, "Start") is IEnumerator e)
-						m.StartCoroutine(e);
-				});
-				Each(m => Call(m, "Update"));
-				foreach (var r in routines.ToList())
-					if (!Alive(r.owner))
-						routines.Remove(r);
-					else if ((r.wait -= Time.deltaTime) < 0.001f)
-						Step(r);
-			}
+				foreach (var m in Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
+					Call(m, "Update");
 		}
 
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body) => Step(new Routine { owner = owner, body = body });
-
-		static void Step(Routine r)
-		{
-			routines.Remove(r);
-			if (r.body.MoveNext())
-				routines.Add(r);
-			r.wait = (r.body.Current as WaitForSeconds)?.seconds ?? 0;
-		}
-
-		static void Each(Action<MonoBehaviour> action)
-		{
-			foreach (var m in Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
-				if (Alive(m))
-					action(m);
-		}
-
-		static bool Alive(Component c) => !c.destroyed && Live().Contains(c.gameObject);
 		static object Call(MonoBehaviour m, string method) => m.GetType().GetMethod(method, All)?.Invoke(m, null);
 	}
 }
 
 namespace UnityEngine.UI
 {
-	public class Text : Component { public string text = ""; public Color color = Color.white; }
+	public class Text : Component { public string text; public Color color = Color.white; }
 	public class Image : Component { public Color color = Color.white; }
 	public class Button : Component { public UnityEvent onClick = new UnityEvent(); public bool interactable = true; }
 }

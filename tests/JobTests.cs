@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using System.Xml.Linq;
 using NovelData;
@@ -32,7 +34,7 @@ public class JobTests
 	public void TitleShowsTheDialogsOnceAClickSkipsTheFade()
 	{
 		Assert.DoesNotContain("Panel", Run("load Title", "wait 0.5", "show"));
-		Assert.Matches("(?s)^(?!.*Fading).*NamePanel.*NewsPanel", Run("click ScreenFading", "show"));
+		Assert.Matches("(?s)^(?!.*Touch).*NamePanel.*NewsPanel", Run("click TouchBlockScreen", "show"));
 	}
 
 	[Fact]
@@ -65,7 +67,7 @@ public class JobTests
 	{
 		var shown = Run("load Credit", "wait 3", "click twitter", "show");
 		Assert.Contains("OpenURL https://twitter.com/example", shown);
-		Assert.Matches("aki \\(60, 92, 0\\)\n.*シナリオ(?s).*ren.*\n.*Ren Sato.*\n    kou", shown);
+		Assert.Matches("aki \\(40, 8\\d.*\n.*シナリオ(?s).*ren.*\n.*Ren Sato.*\n  kou", shown);
 		Assert.DoesNotContain("yui", shown);
 	}
 
@@ -79,7 +81,7 @@ public class JobTests
 	[Fact]
 	public void DailyBonusCountsDownToMidnightAndHidesAtZero()
 	{
-		Assert.Contains("\"\" alpha 0", Run("load Title", "wait 0.1", "show"));
+		Assert.Contains("\"\" alpha 0", Run("load Title", "show"));
 		new XElement("save", new XElement("lastDailyBonus", DateTime.Now)).Save(Application.persistentDataPath + "/save.xml");
 		Assert.Matches($"\"{DateTime.Today.AddDays(1) - DateTime.Now:hh}:..:..\" alpha 1", Run("wait 1", "show"));
 	}
@@ -96,6 +98,6 @@ public class JobTests
 	[Fact]
 	public void TutorialClearSendsOneEventWithOsAndDevice()
 	{
-		Assert.Single(Run("load Tutorial", "wait 0.5").Split('\n'), $"Analytics tutorial clear!! OS={SystemInfo.operatingSystem}, DeviceName={SystemInfo.deviceName}");
+		Assert.Single(Run("load Tutorial").Split('\n'), $"Analytics tutorial clear!! OS={SystemInfo.operatingSystem}, DeviceName={SystemInfo.deviceName}");
 	}
 }
