@@ -65,9 +65,10 @@ public class JobTests
 	[Fact]
 	public void CreditsShowPublicCategoriesWithoutMissingPartsThenScrollUp()
 	{
-		var shown = Run("load Credit", "wait 3", "click twitter", "show");
+		Assert.DoesNotContain("aki", Run("load Credit", "wait 0.4", "show"));
+		var shown = Run("wait 3", "click twitter", "show");
 		Assert.Contains("OpenURL https://twitter.com/example", shown);
-		Assert.Matches("aki \\(40, 8\\d.*\n.*シナリオ(?s).*ren.*\n.*Ren Sato.*\n  kou", shown);
+		Assert.Matches(@"aki \(40, 8\d.*\n.*シナリオ[\s\S]*ren .*\n.*Ren Sato.*\n  kou", shown);
 		Assert.DoesNotContain("yui", shown);
 	}
 
