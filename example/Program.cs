@@ -1,4 +1,4 @@
-// The start: builds a scene as its file would, then runs commands from standard input.
+// The start: builds a scene, then runs commands from standard input.
 using System;
 using System.Globalization;
 using System.IO;

@@ -43,7 +43,7 @@ public class CreditScrollView : MonoBehaviour
 			// Categories appear half a second apart.
 			yield return new WaitForSeconds(0.5f);
 
-			foreach(var staff in category.Elements())
+			foreach(var staff in category.Elements().Where(e => e.Element ("isPublic").Value == "true"))
 			{
 				var item = GameObject.Instantiate(staffItemPrefab) as GameObject;
 
@@ -51,12 +51,12 @@ public class CreditScrollView : MonoBehaviour
 				rt.localScale = Vector3.one;
 				rt.localPosition = Vector3.zero;
 
-				rt.localPosition = new Vector3(creditOffset, -staff.GetYPosition (), 0);
+				rt.localPosition = new Vector3(0, -creditOffset - staff.GetYPosition (), 0);
 				// Each item moves the running offset on by one gap, so the final offset grows with
 				// the item count.
 				creditOffset += space;
 
-				item.transform.SetParent(creditRoot);
+				item.transform.SetParent(creditRoot, false);
 				item.name = staff.Name.LocalName;
 
 				var staffItem = item.GetComponent<StaffItem>();

@@ -12,7 +12,7 @@ namespace uLUUI
 		public static GameObject AddChild(GameObject parent, GameObject prefab)
 		{
 			var go = (GameObject)Object.Instantiate(prefab);
-			go.transform.SetParent(parent.transform);
+			go.transform.SetParent(parent.transform, false);
 			return go;
 		}
 	}

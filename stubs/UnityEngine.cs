@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: the members that the scripts call, and the host's part (Host).
+// A plain stand-in for the Unity engine, with the host's part (Host).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -73,7 +73,7 @@ namespace UnityEngine
 		internal List<Transform> children = new List<Transform>();
 		public Vector3 localPosition, localScale;
 		public Vector3 position => parent == null ? localPosition : parent.position + localPosition;
-		public void SetParent(Transform p) => (parent = p).children.Add(this);
+		public void SetParent(Transform p, bool worldPositionStays = true) { if (worldPositionStays) localPosition = position + p.position * -1; (parent = p).children.Add(this); }
 	}
 
 	public class RectTransform : Transform {}
@@ -115,7 +115,7 @@ namespace UnityEngine
 		internal const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		internal static List<GameObject> all = new List<GameObject>();
 
-		// A prefab stays out of the scene; Instantiate builds a copy by its recipe.
+		// Prefabs stay out of the scene.
 		public static GameObject Prefab(Func<GameObject> recipe) { var prefab = recipe(); prefab.recipe = recipe; return prefab; }
 		public static void Set(object target, string field, object value) => target.GetType().GetField(field, All).SetValue(target, value);
 		public static List<GameObject> Roots() => all.Where(g => g.transform.parent == null && g.recipe == null).ToList();
@@ -124,7 +124,6 @@ namespace UnityEngine
 		internal static IEnumerable<GameObject> Tree(GameObject g) =>
 			g.destroyed || !g.active ? new GameObject[0] : g.transform.children.ToList().SelectMany(c => Tree(c.gameObject)).Prepend(g);
 
-		// Awake, then Start, once a scene or a prefab's copy is built.
 		public static GameObject Awake(GameObject root)
 		{
 			var behaviours = root.GetComponentsInChildren<MonoBehaviour>();

@@ -63,13 +63,14 @@ public class JobTests
 	}
 
 	[Fact]
-	public void CreditsShowPublicCategoriesWithoutMissingPartsThenScrollUp()
+	public void CreditsShowPublicStaffStackedWithoutMissingPartsThenScrollUp()
 	{
-		Assert.DoesNotContain("aki", Run("load Credit", "wait 0.4", "show"));
+		Run("load Credit");
+		GameObject.Find("UIRoot").transform.localPosition = Vector3.up * 100;
+		Assert.Matches(@"(?s)^(?!.*ren).*aki \(0, 50,", Run("wait 0.6", "show"));
 		var shown = Run("wait 3", "click twitter", "show");
 		Assert.Contains("OpenURL https://twitter.com/example", shown);
-		Assert.Matches(@"aki \(40, 8\d.*\n.*シナリオ[\s\S]*ren .*\n.*Ren Sato.*\n  kou", shown);
-		Assert.DoesNotContain("yui", shown);
+		Assert.Matches(@"aki \(0, 62.*\n.*シナリオ[\s\S]*ren \(0, 32.*\n.*Ren Sato.*\n$", shown);
 	}
 
 	[Fact]
