@@ -28,16 +28,16 @@ public class uLUUIButtonCOMMSet : MonoBehaviour {
 		// means 1 and the second 0.
 		int cnt = 1;
 		// 子にあるすべてのButtonを探し出し、onClickを登録
-		foreach(var toggle in GetComponentsInChildren<UnityEngine.UI.Button>())
+		foreach(var button in GetComponentsInChildren<UnityEngine.UI.Button>())
 		{
 			// Copies the number so each listener keeps its own value.
-			var value_s = cnt;
-			toggle.onClick.AddListener(() => {
-				Value = value_s;
+			var buttonValue = cnt;
+			button.onClick.AddListener(() => {
+				Value = buttonValue;
 				
 				if(OnUserValueChanged != null)
 				{
-					OnUserValueChanged(value_s);
+					OnUserValueChanged(buttonValue);
 				}
 
 				// Onコメント&Offコメント
