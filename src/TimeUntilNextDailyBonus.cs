@@ -21,16 +21,16 @@ public class TimeUntilNextDailyBonus : MonoBehaviour
 
 
 			Color color = GetComponent<Text> ().color;
-			System.TimeSpan remindTime = NovelData.SaveManager.Instance.TimeUntilNextDailyBonus;
-			if (remindTime == System.TimeSpan.Zero) {
+			System.TimeSpan timeLeft = NovelData.SaveManager.Instance.TimeUntilNextDailyBonus;
+			if (timeLeft == System.TimeSpan.Zero) {
 				color.a = 0;
 			} else {
 				color.a = 1;
 
 				// Only hours, minutes and seconds are shown, so a span of a day or more drops its
 				// day part.
-				GetComponent<Text> ().text = remindTime.Hours.ToString ("D2") + ":" +
-				remindTime.Minutes.ToString ("D2") + ":" + remindTime.Seconds.ToString ("D2");
+				GetComponent<Text> ().text = timeLeft.Hours.ToString ("D2") + ":" +
+				timeLeft.Minutes.ToString ("D2") + ":" + timeLeft.Seconds.ToString ("D2");
 
 			}
 
