@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Events;
 using System.Xml.Linq;
 using System.Xml.XPath;
 
@@ -45,10 +44,9 @@ public class StaffItem : MonoBehaviour
 		}else{
 
 			if(null != links.Element("twitter")){
-				UnityEvent twitterClickEvent = twitter.onClick;
 				// The URL is read again from the element at click time, not when the listener is
 				// added.
-				twitterClickEvent.AddListener(() => {  
+				twitter.onClick.AddListener(() => {  
 					Application.OpenURL(links.Element("twitter").Value);
 				});
 			}else{
@@ -56,8 +54,7 @@ public class StaffItem : MonoBehaviour
 			}
 
 			if(null != links.Element("facebook")){
-				UnityEvent facebookClickEvent = facebook.onClick;
-				facebookClickEvent.AddListener(() => {  
+				facebook.onClick.AddListener(() => {  
 					Application.OpenURL(links.Element("facebook").Value);
 				});
 			}else{
@@ -65,8 +62,7 @@ public class StaffItem : MonoBehaviour
 			}
 
 			if(null != links.Element("hp")){
-				UnityEvent hpClickEvent = hp.onClick;
-				hpClickEvent.AddListener(() => {  
+				hp.onClick.AddListener(() => {  
 					Application.OpenURL(links.Element("hp").Value);
 				});
 			}else{
