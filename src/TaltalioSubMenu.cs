@@ -25,7 +25,7 @@ public class TaltalioSubMenu : MonoBehaviour {
 
 
 				//ボタン多重押下防止処理を入れる
-				var block = uLUUITouchBlockScreen.Create(gameObject, Color.clear);
+				uLUUITouchBlockScreen.Create(gameObject, Color.clear);
 
 
 
