@@ -27,10 +27,9 @@ public class CreditScrollView : MonoBehaviour
 		creditDoc = XDocument.Parse(creditXML.text);
 
 		var creditRoot = (RectTransform)transform;
-		var creditOffset = 0.0f;
 
 		//角の余白を取ります
-		creditOffset = staffItemPrefab.transform.position.y;
+		var creditOffset = staffItemPrefab.transform.position.y;
 		// Starting offset is the prefab's own y plus one gap, e.g. y 20 and space 40 gives 60.
 		creditOffset += space;
 
